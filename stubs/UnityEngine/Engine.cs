@@ -88,6 +88,7 @@ namespace UnityEngine
 		{
 			if (target == null || !target.InScene || !target.activeInHierarchy || !target.components.OfType<Collider2D>().Any(c => c.enabled))
 				return false;
+			RunStarts(); // as in Unity, Start comes before any input, also right after a load
 			pressed = target;
 			Input.mousePosition = target.transform.position;
 			Send(target, "OnMouseDown", null, false);
