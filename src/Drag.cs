@@ -180,6 +180,19 @@ public class Drag:MonoBehaviour
 				}
 			}
 		}
+		if (Application.loadedLevel == 4 && transform.name == "lighter") {
+			if (curPosition.x > GameObject.Find ("rect").GetComponent<Renderer> ().bounds.min.x) {
+				if (curPosition.x < GameObject.Find ("rect").GetComponent<Renderer> ().bounds.max.x) {
+					if (curPosition.y > GameObject.Find ("rect").GetComponent<Renderer> ().bounds.min.y) {
+						if (curPosition.y < GameObject.Find ("rect").GetComponent<Renderer> ().bounds.max.y) {
+							GameObject.Find ("lighterarrow").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
+							Destroy (gameObject.GetComponent<Drag>());
+							GameObject.Find("Potato7").GetComponent<Potato7>().lightereffect2();
+						}
+					}
+				}
+			}
+		}
 
 
 
