@@ -46,7 +46,7 @@ public class Drag:MonoBehaviour
 			}
 		}
 		
-		if (Application.loadedLevel == 4) {
+		if (Application.loadedLevel == 3) {
 			gameObject.GetComponent<tk2dSprite> ().SortingOrder = 100;
 			if (transform.tag == "items") {
 				GameObject.Find ("truckarrow").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 1);
