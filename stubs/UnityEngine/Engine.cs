@@ -101,7 +101,7 @@ namespace UnityEngine
 		{
 			var target = pressed;
 			pressed = null;
-			if (target != null)
+			if (target != null && target.activeInHierarchy)
 				Send(target, "OnMouseUp", null, false);
 		}
 
@@ -118,7 +118,7 @@ namespace UnityEngine
 		{
 			RunStarts();
 			Physics();
-			if (pressed != null)
+			if (pressed != null && pressed.activeInHierarchy)
 				Send(pressed, "OnMouseDrag", null, false);
 			RunStarts();
 			foreach (var b in Behaviours())
