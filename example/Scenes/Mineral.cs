@@ -15,8 +15,8 @@ public static partial class Scenes
 		Button("motor", m, "motorbtn");
 		Sprite("motorarrow");
 		foreach (var name in new[] { "motor2", "pipelight", "bowlglow" })
-			MineralUnlit(name);
-		MineralUnlit("water").Add<tk2dSpriteAnimator>();
+			Unlit(name);
+		Unlit("water").Add<tk2dSpriteAnimator>();
 		Obj("fire").Add<SpriteRenderer>().enabled = false;
 		Obj("waterlayer").transform.localScale = new Vector3(1f, 0f, 1f);
 		Sounds("motorsound", "watersound", "funsound2", "showersound", "bubblesound", "finalsound");
@@ -41,8 +41,8 @@ public static partial class Scenes
 		foreach (int n in new[] { 2, 1 })
 			MineralWheel(m, n);
 		Button("next", m, "next", false, 6f, 0f);
-		MineralUnlit("pipeglow");
-		MineralUnlit("waterglow");
+		Unlit("pipeglow");
+		Unlit("waterglow");
 		Obj("waterlayer").transform.localScale = new Vector3(1f, 0f, 1f);
 		Sounds("machinesound", "funsound2", "watersound", "finalsound", "click", "joy");
 		Particles("pipep", "waterp", "taskp", "sur");
@@ -59,7 +59,7 @@ public static partial class Scenes
 		canvas.Add<Canvas>().enabled = false;
 		script.pianoKeys = Enumerable.Range(1, 5).Select(i =>
 		{
-			var key = Obj("key" + i, 0f, 0f, MineralUnlit("piano" + i, 2f * i - 6f, -20f));
+			var key = Obj("key" + i, 0f, 0f, Unlit("piano" + i, 2f * i - 6f, -20f));
 			key.tag = "piano";
 			key.Add<BoxCollider2D>();
 			key.Add<AudioSource>();
@@ -74,20 +74,13 @@ public static partial class Scenes
 		MineralCold();
 	}
 
-	static GameObject MineralUnlit(string name, float x = 0f, float y = 0f)
-	{
-		var g = Sprite(name, x, y);
-		g.GetComponent<MeshRenderer>().enabled = false;
-		return g;
-	}
-
 	// A wheel button (off), its arrow and its glow (hidden, not turning yet); wheel 1's arrow and glow have no number.
 	static void MineralWheel(GameObject target, int n)
 	{
 		string s = n == 1 ? "" : n.ToString();
 		Button("wheel" + n, target, "wheel" + n + "btn", false);
-		MineralUnlit("wheelarrow" + s);
-		var turn = MineralUnlit("wheelglow" + s).Add<AutoMoveAndRotate>();
+		Unlit("wheelarrow" + s);
+		var turn = Unlit("wheelglow" + s).Add<AutoMoveAndRotate>();
 		turn.enabled = false;
 		turn.rotateDegreesPerSecond.value = new Vector3(0f, 0f, -180f);
 	}

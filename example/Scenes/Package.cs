@@ -14,7 +14,7 @@ public static partial class Scenes
 		foreach (var name in new[] { "machine", "capmachine", "m2", "dcap", "dlabel" })
 			Sprite(name);
 		foreach (var name in new[] { "machinearrow", "fillarrow", "caparrow", "labelarrow", "label", "labelbottle" })
-			Sprite(name).GetComponent<MeshRenderer>().enabled = false;
+			Unlit(name);
 		Button("machinebtn", m3, "machinebtn", false);
 		Button("fillbtn", m3, "fillbtn", false);
 		Button("capbtn", m3, "capbtn", false);
@@ -63,7 +63,7 @@ public static partial class Scenes
 		Button("startbtn", package, "startbtn", false);
 		Button("next", package, "next", false, 6f);
 		foreach (var name in new[] { "downarrow", "startarrow", "bundle1arrow", "bundle2arrow", "bundle3arrow", "b1", "b2", "b3" })
-			Sprite(name).GetComponent<MeshRenderer>().enabled = false;
+			Unlit(name);
 		// The bundles drop from the machine to y -15.35; the areas wait below them, side by side.
 		for (int i = 1; i <= 3; i++)
 		{

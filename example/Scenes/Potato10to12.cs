@@ -50,7 +50,7 @@ public static partial class Scenes
 		Obj("bg");
 		ChipsTurner("tire1", true);
 		ChipsTurner("tire2", true);
-		ChipsUnlit("machinearrow");
+		Unlit("machinearrow");
 		Button("part1", p, "machinePart1btn", false);
 		Obj("machine");
 		Sprite("box");

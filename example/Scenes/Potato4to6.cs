@@ -97,7 +97,7 @@ public static partial class Scenes
 		Camera();
 		Sounds("mousedown", "mouseup", "mixersound", "brokenmachine", "pause", "ranchsound", "blade", "yee");
 		Particles("taskparticles", "pepperparticals");
-		Sprite("machinearrow").GetComponent<MeshRenderer>().enabled = false;
+		Unlit("machinearrow");
 		Button("machinebtn", g, "machinebtn", false);
 		Button("next", g, "next", true, 10f, 0f);
 		Obj("part1").Add<AutoMoveAndRotate>().enabled = false;

@@ -26,7 +26,7 @@ public static partial class Scenes
 		Button("on1", p, "machinebtn");
 		Button("vessel", p, "vesselbtn", false);
 		foreach (var name in new[] { "containerbtnarrow", "off", "wheelarrow", "off1", "vesselarrow" })
-			ChipsUnlit(name);
+			Unlit(name);
 		Sprite("machinearrow");
 		foreach (var name in new[] { "part11", "part22", "part1", "gear1", "gear2" })
 			ChipsTurner(name, false);
@@ -49,7 +49,7 @@ public static partial class Scenes
 			s.tins[i] = Sprite("tin" + (i + 1), 0f, 0f, packets);
 		Obj("tagger", 0f, 1.07f);
 		Button("machinebtn", p, "machinebtn", false);
-		ChipsUnlit("machinearrow");
+		Unlit("machinearrow");
 		ChipsNext(p);
 	}
 
@@ -95,14 +95,6 @@ public static partial class Scenes
 	static GameObject ChipsTrigger(GameObject g)
 	{
 		g.Add<BoxCollider2D>().isTrigger = true;
-		return g;
-	}
-
-	// An arrow or lamp that a script lights later.
-	static GameObject ChipsUnlit(string name)
-	{
-		var g = Sprite(name);
-		g.GetComponent<MeshRenderer>().enabled = false;
 		return g;
 	}
 

@@ -34,6 +34,14 @@ public static partial class Scenes
 		return g;
 	}
 
+	// A sprite that a script lights later: its renderer starts off.
+	static GameObject Unlit(string name, float x = 0f, float y = 0f, GameObject parent = null)
+	{
+		var g = Sprite(name, x, y, parent);
+		g.GetComponent<MeshRenderer>().enabled = false;
+		return g;
+	}
+
 	// A sprite with a collider and a tk2dButton that sends its message to the target.
 	static GameObject Button(string name, GameObject target, string message, bool on = true, float x = 0f, float y = 0f)
 	{
@@ -58,7 +66,7 @@ public static partial class Scenes
 			Obj(name).Add<ParticleSystem>();
 	}
 
-	static GameObject Text(string name, float x = 0f, float y = 0f) 
+	static GameObject Text(string name, float x = 0f, float y = 0f)
 	{
 		var g = Obj(name, x, y);
 		g.Add<tk2dTextMesh>();
@@ -66,7 +74,7 @@ public static partial class Scenes
 	}
 
 	// The camera that Drag converts the mouse with; scripts move it by the name "tk2dCamera".
-	static GameObject Camera() 
+	static GameObject Camera()
 	{
 		var g = Obj("tk2dCamera");
 		g.Add<Camera>();
