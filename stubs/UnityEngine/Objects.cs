@@ -51,8 +51,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public GameObject() : this("New Game Object") { }
-
 		public Transform transform { get; }
 		public string tag { get => objectTag; set => objectTag = value; }
 		public bool activeSelf => active;
