@@ -88,6 +88,9 @@ namespace UnityEngine
 		{
 			if (target == null || !target.InScene || !target.activeInHierarchy || !target.components.OfType<Collider2D>().Any(c => c.enabled))
 				return false;
+			for (var t = target.transform; t != null; t = t.parent)
+				if (t.gameObject.GetComponent<Canvas>() is Canvas canvas && !canvas.enabled)
+					return false;
 			RunStarts(); // as in Unity, Start comes before any input, also right after a load
 			pressed = target;
 			Input.mousePosition = target.transform.position;
