@@ -27,7 +27,7 @@ public static partial class Scenes
 		box.Add<Rigidbody2D>().gravityScale = 0f;
 		box.Add<PotatoCollision>();
 		Sprite("boxarrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
-		ChipsNext(p);
+		Cheer(p);
 	}
 
 	[Scene(12)]
@@ -38,7 +38,7 @@ public static partial class Scenes
 		p.Add<Potato11>();
 		for (int i = 1; i <= 3; i++)
 			Button("box" + i, p, i == 1 ? "boxbtn" : "boxbtn" + i, false);
-		ChipsNext(p);
+		Cheer(p);
 	}
 
 	[Scene(13)]
@@ -55,6 +55,6 @@ public static partial class Scenes
 		Obj("machine");
 		Sprite("box");
 		Obj("door");
-		ChipsNext(p);
+		Cheer(p);
 	}
 }

@@ -110,8 +110,7 @@ public static partial class Scenes
 	static void Common1to3(GameObject script)
 	{
 		Camera();
-		Sounds("mousedown", "mouseup", "yee");
-		Particles("taskparticles");
-		Button("next", script, "next", true, 3.52f, -8f);
+		Sounds("mousedown", "mouseup");
+		Cheer(script);
 	}
 }

@@ -32,7 +32,7 @@ public static partial class Scenes
 			ChipsTurner(name, false);
 		foreach (var name in new[] { "lines", "layeroil2", "machine", "chipslayer" })
 			Obj(name);
-		ChipsNext(p);
+		Cheer(p);
 	}
 
 	[Scene(8)]
@@ -50,7 +50,7 @@ public static partial class Scenes
 		Obj("tagger", 0f, 1.07f);
 		Button("machinebtn", p, "machinebtn", false);
 		Unlit("machinearrow");
-		ChipsNext(p);
+		Cheer(p);
 	}
 
 	// Packets start at path1's left end; the spawner (p2collider), the sealer and the end sit on it in that order.
@@ -77,7 +77,7 @@ public static partial class Scenes
 		Text("left");
 		Text("life");
 		Button("replaybtn", p, "replaybtn", false).GetComponent<MeshRenderer>().enabled = false;
-		ChipsNext(p);
+		Cheer(p);
 	}
 
 	static GameObject ChipsPacket(GameObject g, string tag)
@@ -104,13 +104,5 @@ public static partial class Scenes
 		turner.enabled = on;
 		turner.rotateDegreesPerSecond.value = new Vector3(0f, 0f, -100f);
 		return turner;
-	}
-
-	// The cheer (taskparticles, yee) and the next button, out of view until a script moves it in.
-	static void ChipsNext(GameObject script)
-	{
-		Button("next", script, "next", true, 3.52f, -8f);
-		Particles("taskparticles");
-		Sounds("yee");
 	}
 }

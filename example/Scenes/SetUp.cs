@@ -81,6 +81,14 @@ public static partial class Scenes
 		return g;
 	}
 
+	// The cheer (taskparticles, yee) and the next button, out of view until a script moves it in.
+	static void Cheer(GameObject script)
+	{
+		Button("next", script, "next", true, 3.52f, -8f);
+		Particles("taskparticles");
+		Sounds("yee");
+	}
+
 	static GameObject Off(this GameObject g)
 	{
 		g.SetActive(false);
