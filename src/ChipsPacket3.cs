@@ -18,7 +18,7 @@ public class ChipsPacket3 : MonoBehaviour
 		}
 		if (other.GetComponent<global::UnityEngine.BoxCollider2D>().tag == "orangepacket")
 		{
-			this.packetno = global::UnityEngine.Random.Range(1, 5);
+			this.packetno = global::UnityEngine.Random.Range(1, 6);
 			if (this.packetno == 1)
 			{
 				global::UnityEngine.GameObject gameObject2 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("redpacket", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;

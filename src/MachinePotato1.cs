@@ -16,7 +16,7 @@ public class MachinePotato1 : MonoBehaviour
 	{
 		if (other.transform.name == "p1collider")
 		{
-			this.potatono = global::UnityEngine.Random.Range(1, 12);
+			this.potatono = global::UnityEngine.Random.Range(1, 13);
 			if (this.potatono == 1)
 			{
 				global::UnityEngine.GameObject gameObject = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;

@@ -93,7 +93,7 @@ public class Mineral1 : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("tk2dCamera"), iTween.Hash("y", -16.3f, "delay", 0.75f, "time", 5f, "easetype",iTween.EaseType.linear,"looptype", iTween.LoopType.none));
 		yield return new WaitForSeconds(1f);
 		GameObject.Find("watersound").GetComponent<AudioSource>().Stop();
-		GameObject.Find("water").GetComponent<MeshRenderer>().enabled=true;
+		GameObject.Find("water").GetComponent<MeshRenderer>().enabled=false;
 		GameObject.Find("water").GetComponent<tk2dSpriteAnimator>().Stop();
 		// The valve run ends here. Dots on path1 and path2 stop, but the dots already spawned
 		// finish their paths.

@@ -9,6 +9,7 @@ public class PipeTap : MonoBehaviour {
     void Start()
     {
         tapcount = 0;
+        counter = 0;
     }
     void OnMouseDown()
     {

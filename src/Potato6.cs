@@ -157,7 +157,7 @@ public class Potato6 : MonoBehaviour
 	{
 		smoke.SetActive(false);
 		GameObject.Find("ranchsound").GetComponent<AudioSource>().Stop();
-		iTween.Stop(GameObject.Find("ranchsound"));
+		iTween.Stop(GameObject.Find("ranch"));
 		iTween.RotateTo(GameObject.Find("ranch"),iTween.Hash("z",0f,"time",0.2f,"delay",0.1f,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.none)); 
 		iTween.MoveTo(GameObject.Find("ranch"),iTween.Hash("x",8.21f,"delay",0.4f,"time",0.6f,"islocal",true,"easetype",iTween.EaseType.easeInBack,"looptype",iTween.LoopType.none,"oncomplete", "salteffect4",
 		              "oncompletetarget", gameObject ));  

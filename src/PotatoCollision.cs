@@ -3,6 +3,7 @@ using UnityEngine;
 public class PotatoCollision : MonoBehaviour
 {
 	private int counter;
+	private int packetcounter;
 
 	// Use this for initialization
 	void Start ()
@@ -93,7 +94,7 @@ public class PotatoCollision : MonoBehaviour
 
 	void packetEffect ()
 	{
-		GameObject.Find ("Potato10").GetComponent<Potato10> ().packets2 [counter - 1].SetActive (true);
+		GameObject.Find ("Potato10").GetComponent<Potato10> ().packets2 [packetcounter++].SetActive (true);
 
 	}
 

@@ -86,6 +86,7 @@ public class MineralTests
 	public void APipeTappedThreeTimesStaysShut()
 	{
 		Play.Scene("Mineral2");
+		Engine.Frame();
 		PipeTap.counter = 4;
 		Play.Run("tap p1", "tap p1", "tap p1", "wait 3");
 		Assert.Equal(0f, Play.Get("pipe1").transform.localScale.x);
@@ -94,6 +95,22 @@ public class MineralTests
 		Assert.False(Lit("coolbtn"));
 		Play.Run("tap p1", "wait 3");
 		Assert.Equal(1f, Play.Get("pipe1").transform.localScale.x);
+		Assert.True(On("coolbtn"));
+	}
+
+	[Fact]
+	public void PipesOpenedBeforeAReloadDoNotCountAfterIt()
+	{
+		Play.Scene("Mineral2");
+		Play.Run("tap p1", "tap p1", "tap p1", "tap p1", "wait 0.5");
+		Engine.LoadLevel(3);
+		for (int i = 1; i <= 4; i++)
+			Play.Run(Enumerable.Repeat("tap p" + i, 4).ToArray());
+		Play.Run("wait 3");
+		Assert.Equal(0, Count("particles taskp"));
+		Assert.False(Lit("coolbtn"));
+		Play.Run("tap p5", "tap p5", "tap p5", "tap p5", "wait 3");
+		Assert.Equal(1, Count("particles taskp"));
 		Assert.True(On("coolbtn"));
 	}
 }
