@@ -14,30 +14,30 @@ public class ChipsPacket3 : MonoBehaviour
 	{
 		if (other.GetComponent<global::UnityEngine.BoxCollider2D>().tag == "redpacket")
 		{
-			global::UnityEngine.GameObject gameObject = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("orangepacket", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+			global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("orangepacket", typeof(global::UnityEngine.GameObject)));
 		}
 		if (other.GetComponent<global::UnityEngine.BoxCollider2D>().tag == "orangepacket")
 		{
 			this.packetno = global::UnityEngine.Random.Range(1, 6);
 			if (this.packetno == 1)
 			{
-				global::UnityEngine.GameObject gameObject2 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("redpacket", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("redpacket", typeof(global::UnityEngine.GameObject)));
 			}
 			if (this.packetno == 2)
 			{
-				global::UnityEngine.GameObject gameObject3 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("orangepacket", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("orangepacket", typeof(global::UnityEngine.GameObject)));
 			}
 			if (this.packetno == 3)
 			{
-				global::UnityEngine.GameObject gameObject4 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("redpacket", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("redpacket", typeof(global::UnityEngine.GameObject)));
 			}
 			if (this.packetno == 4)
 			{
-				global::UnityEngine.GameObject gameObject5 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("orangepacket", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("orangepacket", typeof(global::UnityEngine.GameObject)));
 			}
 			if (this.packetno == 5)
 			{
-				global::UnityEngine.GameObject gameObject6 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("redpacket", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("redpacket", typeof(global::UnityEngine.GameObject)));
 			}
 		}
 	}

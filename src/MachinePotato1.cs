@@ -19,110 +19,110 @@ public class MachinePotato1 : MonoBehaviour
 			this.potatono = global::UnityEngine.Random.Range(1, 13);
 			if (this.potatono == 1)
 			{
-				global::UnityEngine.GameObject gameObject = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
-				gameObject.transform.localPosition = this.gameObject.transform.localPosition;
+				global::UnityEngine.GameObject item = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				item.transform.localPosition = this.gameObject.transform.localPosition;
 				if (Potato5.gamestop)
 				{
-					global::UnityEngine.GameObject gameObject2 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+					global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject)));
 				}
 			}
 			if (this.potatono == 2)
 			{
-				global::UnityEngine.GameObject gameObject3 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato2", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
-				gameObject3.transform.localPosition = this.gameObject.transform.localPosition;
+				global::UnityEngine.GameObject item = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato2", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				item.transform.localPosition = this.gameObject.transform.localPosition;
 				if (Potato5.gamestop)
 				{
-					global::UnityEngine.GameObject gameObject4 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+					global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject)));
 				}
 			}
 			if (this.potatono == 3)
 			{
-				global::UnityEngine.GameObject gameObject5 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage2", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
-				gameObject5.transform.localPosition = this.gameObject.transform.localPosition;
+				global::UnityEngine.GameObject item = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage2", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				item.transform.localPosition = this.gameObject.transform.localPosition;
 				if (Potato5.gamestop)
 				{
-					global::UnityEngine.GameObject gameObject6 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+					global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject)));
 				}
 			}
 			if (this.potatono == 4)
 			{
-				global::UnityEngine.GameObject gameObject7 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato4", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
-				gameObject7.transform.localPosition = this.gameObject.transform.localPosition;
+				global::UnityEngine.GameObject item = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato4", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				item.transform.localPosition = this.gameObject.transform.localPosition;
 				if (Potato5.gamestop)
 				{
-					global::UnityEngine.GameObject gameObject8 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+					global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject)));
 				}
 			}
 			if (this.potatono == 5)
 			{
-				global::UnityEngine.GameObject gameObject9 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage3", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
-				gameObject9.transform.localPosition = this.gameObject.transform.localPosition;
+				global::UnityEngine.GameObject item = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage3", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				item.transform.localPosition = this.gameObject.transform.localPosition;
 				if (Potato5.gamestop)
 				{
-					global::UnityEngine.GameObject gameObject10 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+					global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject)));
 				}
 			}
 			if (this.potatono == 6)
 			{
-				global::UnityEngine.GameObject gameObject11 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage4", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
-				gameObject11.transform.localPosition = this.gameObject.transform.localPosition;
+				global::UnityEngine.GameObject item = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage4", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				item.transform.localPosition = this.gameObject.transform.localPosition;
 				if (Potato5.gamestop)
 				{
-					global::UnityEngine.GameObject gameObject12 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+					global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject)));
 				}
 			}
 			if (this.potatono == 7)
 			{
-				global::UnityEngine.GameObject gameObject13 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato2", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
-				gameObject13.transform.localPosition = this.gameObject.transform.localPosition;
+				global::UnityEngine.GameObject item = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato2", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				item.transform.localPosition = this.gameObject.transform.localPosition;
 				if (Potato5.gamestop)
 				{
-					global::UnityEngine.GameObject gameObject14 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+					global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject)));
 				}
 			}
 			if (this.potatono == 8)
 			{
-				global::UnityEngine.GameObject gameObject15 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage5", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
-				gameObject15.transform.localPosition = this.gameObject.transform.localPosition;
+				global::UnityEngine.GameObject item = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage5", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				item.transform.localPosition = this.gameObject.transform.localPosition;
 				if (Potato5.gamestop)
 				{
-					global::UnityEngine.GameObject gameObject16 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+					global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject)));
 				}
 			}
 			if (this.potatono == 9)
 			{
-				global::UnityEngine.GameObject gameObject17 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage2", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
-				gameObject17.transform.localPosition = this.gameObject.transform.localPosition;
+				global::UnityEngine.GameObject item = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage2", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				item.transform.localPosition = this.gameObject.transform.localPosition;
 				if (Potato5.gamestop)
 				{
-					global::UnityEngine.GameObject gameObject18 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+					global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject)));
 				}
 			}
 			if (this.potatono == 10)
 			{
-				global::UnityEngine.GameObject gameObject19 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage6", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
-				gameObject19.transform.localPosition = this.gameObject.transform.localPosition;
+				global::UnityEngine.GameObject item = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage6", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				item.transform.localPosition = this.gameObject.transform.localPosition;
 				if (Potato5.gamestop)
 				{
-					global::UnityEngine.GameObject gameObject20 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+					global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject)));
 				}
 			}
 			if (this.potatono == 11)
 			{
-				global::UnityEngine.GameObject gameObject21 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage6", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
-				gameObject21.transform.localPosition = this.gameObject.transform.localPosition;
+				global::UnityEngine.GameObject item = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("garbage6", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				item.transform.localPosition = this.gameObject.transform.localPosition;
 				if (Potato5.gamestop)
 				{
-					global::UnityEngine.GameObject gameObject22 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+					global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject)));
 				}
 			}
 			if (this.potatono == 12)
 			{
-				global::UnityEngine.GameObject gameObject23 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato4", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
-				gameObject23.transform.localPosition = this.gameObject.transform.localPosition;
+				global::UnityEngine.GameObject item = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato4", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+				item.transform.localPosition = this.gameObject.transform.localPosition;
 				if (Potato5.gamestop)
 				{
-					global::UnityEngine.GameObject gameObject24 = global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject))) as global::UnityEngine.GameObject;
+					global::UnityEngine.Object.Instantiate(global::UnityEngine.Resources.Load("potato1", typeof(global::UnityEngine.GameObject)));
 				}
 			}
 			global::UnityEngine.Object.Destroy(this.gameObject);
