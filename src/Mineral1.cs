@@ -174,17 +174,17 @@ public class Mineral1 : MonoBehaviour {
 		{
 			if(flag1)
 			{
-				clonedot1=Instantiate(dot1) as GameObject;
+				clonedot1=Instantiate(dot1);
 				iTween.MoveTo(clonedot1, iTween.Hash("path", iTweenPath.GetPath("path1"), "time",5f, "easetype",iTween.EaseType.linear));
 			}
 			if(flag2)
 			{
-				clonedot2=Instantiate(dot2) as GameObject;
+				clonedot2=Instantiate(dot2);
 				iTween.MoveTo(clonedot2, iTween.Hash("path", iTweenPath.GetPath("path2"), "time",5f, "easetype",iTween.EaseType.linear));
 			}
 			if(flag3)
 			{
-				clonedot3=Instantiate(dot3) as GameObject;
+				clonedot3=Instantiate(dot3);
 				iTween.MoveTo(clonedot3, iTween.Hash("path", iTweenPath.GetPath("path3"), "time", 5f, "easetype",iTween.EaseType.linear));
 			}
 			starttime=Time.time;

@@ -130,7 +130,7 @@ public class PackageScene : MonoBehaviour {
 
 	IEnumerator bottleGenerate(){
 		yield return new WaitForSeconds(0.7f);
-		cloneBottle1 = Instantiate(bottle1) as GameObject;
+		cloneBottle1 = Instantiate(bottle1);
 		iTween.MoveTo(cloneBottle1,iTween.Hash("path", iTweenPath.GetPath("path1"),"time", 2.9f,"easetype", iTween.EaseType.linear));
 
 		// Checked after the spawn, so a bottle already waiting its 0.7 s still appears after flag1
