@@ -18,25 +18,25 @@ public class ChipsPacket2 : MonoBehaviour
 			base.gameObject.GetComponent<tk2dSprite>().SortingOrder = 10;
 			global::UnityEngine.Object.Destroy(this.gameObject.GetComponent<ChipsPacket>());
 			iTween.Stop(this.gameObject);
-			Hashtable hashtable = new Hashtable();
-			hashtable.Add("z", -1500f);
-			hashtable.Add("delay", 0.1f);
-			hashtable.Add("time", 0.3f);
-			hashtable.Add("islocal", true);
-			hashtable.Add("easetype", iTween.EaseType.easeInOutBounce);
-			hashtable.Add("looptype", iTween.LoopType.none);
-			iTween.RotateTo(this.gameObject, hashtable);
-			Hashtable hashtable2 = new Hashtable();
-			hashtable2.Add("x", 2.466f);
-			hashtable2.Add("y", -2.034f);
-			hashtable2.Add("delay", 0.1f);
-			hashtable2.Add("time", 0.5f);
-			hashtable2.Add("islocal", true);
-			hashtable2.Add("easetype", iTween.EaseType.easeInBack);
-			hashtable2.Add("looptype", iTween.LoopType.none);
-			hashtable2.Add("oncomplete", "machineEffect");
-			hashtable2.Add("oncompletetarget", this.gameObject);
-			iTween.MoveTo(this.gameObject, hashtable2);
+			Hashtable rotateArgs = new Hashtable();
+			rotateArgs.Add("z", -1500f);
+			rotateArgs.Add("delay", 0.1f);
+			rotateArgs.Add("time", 0.3f);
+			rotateArgs.Add("islocal", true);
+			rotateArgs.Add("easetype", iTween.EaseType.easeInOutBounce);
+			rotateArgs.Add("looptype", iTween.LoopType.none);
+			iTween.RotateTo(this.gameObject, rotateArgs);
+			Hashtable moveArgs = new Hashtable();
+			moveArgs.Add("x", 2.466f);
+			moveArgs.Add("y", -2.034f);
+			moveArgs.Add("delay", 0.1f);
+			moveArgs.Add("time", 0.5f);
+			moveArgs.Add("islocal", true);
+			moveArgs.Add("easetype", iTween.EaseType.easeInBack);
+			moveArgs.Add("looptype", iTween.LoopType.none);
+			moveArgs.Add("oncomplete", "machineEffect");
+			moveArgs.Add("oncompletetarget", this.gameObject);
+			iTween.MoveTo(this.gameObject, moveArgs);
 			if (this.gameObject.tag == "redpacket")
 			{
 				global::UnityEngine.GameObject.Find("Potato9").GetComponent<Potato9>().leftmethod();
@@ -46,25 +46,25 @@ public class ChipsPacket2 : MonoBehaviour
 
 	private void machineEffect()
 	{
-		Hashtable hashtable = new Hashtable();
-		hashtable.Add("z", 0f);
-		hashtable.Add("delay", 0f);
-		hashtable.Add("time", 0.3f);
-		hashtable.Add("islocal", true);
-		hashtable.Add("easetype", iTween.EaseType.easeInOutBounce);
-		hashtable.Add("looptype", iTween.LoopType.none);
-		iTween.RotateTo(this.gameObject, hashtable);
-		Hashtable hashtable2 = new Hashtable();
-		hashtable2.Add("x", 5.77f);
-		hashtable2.Add("y", -2.034f);
-		hashtable2.Add("delay", 0f);
-		hashtable2.Add("time", 0.9f);
-		hashtable2.Add("islocal", true);
-		hashtable2.Add("easetype", iTween.EaseType.easeInBack);
-		hashtable2.Add("looptype", iTween.LoopType.none);
-		hashtable2.Add("oncomplete", "machineEffect2");
-		hashtable2.Add("oncompletetarget", this.gameObject);
-		iTween.MoveTo(this.gameObject, hashtable2);
+		Hashtable rotateArgs = new Hashtable();
+		rotateArgs.Add("z", 0f);
+		rotateArgs.Add("delay", 0f);
+		rotateArgs.Add("time", 0.3f);
+		rotateArgs.Add("islocal", true);
+		rotateArgs.Add("easetype", iTween.EaseType.easeInOutBounce);
+		rotateArgs.Add("looptype", iTween.LoopType.none);
+		iTween.RotateTo(this.gameObject, rotateArgs);
+		Hashtable moveArgs = new Hashtable();
+		moveArgs.Add("x", 5.77f);
+		moveArgs.Add("y", -2.034f);
+		moveArgs.Add("delay", 0f);
+		moveArgs.Add("time", 0.9f);
+		moveArgs.Add("islocal", true);
+		moveArgs.Add("easetype", iTween.EaseType.easeInBack);
+		moveArgs.Add("looptype", iTween.LoopType.none);
+		moveArgs.Add("oncomplete", "machineEffect2");
+		moveArgs.Add("oncompletetarget", this.gameObject);
+		iTween.MoveTo(this.gameObject, moveArgs);
 	}
 
 	private void machineEffect2()
