@@ -4,7 +4,7 @@ using Xunit;
 
 public class PackageTests
 {
-	// JOBS.md rows 5 and 6: four fills, four caps and five labels as the belts bring the bottles; three bundles.
+	// The bottling and packaging jobs: four fills, four caps and five labels as the belts bring the bottles; three bundles.
 	static readonly string[] Bottling = { "tap machinebtn", "wait 1", "tap fillbtn", "wait 5.5", "tap fillbtn", "wait 5.5",
 		"tap fillbtn", "wait 5.5", "tap fillbtn", "wait 7", "tap capbtn", "wait 3", "tap capbtn", "wait 3", "tap capbtn",
 		"wait 3", "tap capbtn", "wait 4.5", "tap labelbtn", "wait 4", "tap labelbtn", "wait 4", "tap labelbtn", "wait 4",
